@@ -65,9 +65,7 @@ namespace TaleWorlds.CampaignSystem
 
         public CampaignTime CampaignStartTime { get; set; }
 
-        /// <summary>
-        /// Today, in days; the host moves it on.
-        /// </summary>
+        // Today; the host moves it on.
         public double CurrentDay { get; set; }
 
         public CampaignModels Models { get; } = new CampaignModels();
@@ -97,18 +95,11 @@ namespace TaleWorlds.CampaignSystem
 
     public struct CampaignTime
     {
-        private readonly double days;
+        public double ToDays { get; private set; }
 
-        private CampaignTime(double days)
-        {
-            this.days = days;
-        }
+        public static CampaignTime Days(float days) => new CampaignTime { ToDays = days };
 
-        public static CampaignTime Days(float days) => new CampaignTime(days);
-
-        public double ToDays => days;
-
-        public float ElapsedDaysUntilNow => (float)(Campaign.Current.CurrentDay - days);
+        public float ElapsedDaysUntilNow => (float)(Campaign.Current.CurrentDay - ToDays);
     }
 
     public class Hero
