@@ -28,7 +28,7 @@ namespace LifeIsShort
             {
                 // With a year longer than 84 days, the multiplier is below 1 and no shift is
                 // applied.
-                if (ageMultiplier > 0f)
+                if (ageMultiplier > 0f && !hero.IsDead)
                     TimeShift(hero, ageMultiplier);
                 if (isYearForHeroes && !hero.IsDead && hero.Age > Campaign.Current.Models.AgeModel.BecomeOldAge)
                     hero.ProbabilityOfDeath = Campaign.Current.Models.HeroDeathProbabilityCalculationModel.CalculateHeroDeathProbability(hero, null);

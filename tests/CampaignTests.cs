@@ -42,8 +42,11 @@ namespace LifeIsShort.Tests
         {
             Host.StartGame(yearDays);
             var hero = Program.AddHero(40, false);
+            var dead = Program.AddHero(40, false);
+            dead.IsDead = true;
             Program.RunDays(20);
             Assert.Equal(expectedAge, hero.Age, 1);
+            Assert.Equal(40.2f, dead.Age, 1);
         }
 
         [Fact]
