@@ -22,7 +22,7 @@ namespace LifeIsShort
             bool isYearForHeroes = (int)Campaign.Current.CampaignStartTime.ElapsedDaysUntilNow % LifeIsShortConfig.Instance.OneYearOfHeroLifeInDays == 0;
             // The calendar already adds one day, so only the surplus is shifted. With the default
             // 5 days, 16.8 - 1 = 15.8 extra days of age are added per day.
-            float ageMultiplier = 1f * LifeIsShortConfig.Instance.AgeMultiplier - 1f;
+            float ageMultiplier = LifeIsShortConfig.Instance.AgeMultiplier - 1f;
             if (ageMultiplier == 0 && !isYearForHeroes) return;
             foreach (var hero in heroes)
             {

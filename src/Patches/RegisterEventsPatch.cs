@@ -17,7 +17,7 @@ namespace LifeIsShort.Patches
                 // Read again on every tick, since the private list can change between days.
                 var pregnancies = AccessTools.Field(typeof(PregnancyCampaignBehavior), "_heroPregnancies")
                     .GetValue(__instance) as IReadOnlyList<object>;
-                float ageMultiplier = 1f * LifeIsShortConfig.Instance.AgeMultiplier - 1f;
+                float ageMultiplier = LifeIsShortConfig.Instance.AgeMultiplier - 1f;
                 // Due dates move earlier by the same surplus as birthdays, 15.8 days per day by
                 // default. The shift is skipped when the year is 84 days or longer.
                 if (ageMultiplier > 0f)
