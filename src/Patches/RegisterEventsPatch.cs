@@ -24,10 +24,9 @@ namespace LifeIsShort.Patches
                 {
                     foreach (var pregnancy in pregnancies)
                     {
-                        var pregnancyType = pregnancy.GetType();
-                        var inner = pregnancyType.GetField("DueDate");
-                        var value = (CampaignTime)inner.GetValue(pregnancy);
-                        inner.SetValue(pregnancy, CampaignTime.Days((float)value.ToDays - ageMultiplier));
+                        var dueDateField = pregnancy.GetType().GetField("DueDate");
+                        var value = (CampaignTime)dueDateField.GetValue(pregnancy);
+                        dueDateField.SetValue(pregnancy, CampaignTime.Days((float)value.ToDays - ageMultiplier));
                     }
                 }
             });
